@@ -1,0 +1,51 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Tests
+{
+    public class ProgramTests
+    {
+        // Starts a part's built program as a user would, with FluentValidation's default texts
+        // in a fixed culture, and returns the lines it prints.
+        static string[] Run(string part)
+        {
+            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            var root = output.Parent.Parent.Parent.Parent.FullName;
+            var dll = Path.Combine(root, part, "bin", output.Parent.Name, output.Name, part + ".dll");
+            var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { RedirectStandardOutput = true };
+            start.Environment["DOTNET_SYSTEM_GLOBALIZATION_INVARIANT"] = "1";
+            using var process = Process.Start(start);
+            var text = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            Assert.Equal(0, process.ExitCode);
+            return text.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        [Fact]
+        public void FluentValidationExample001PrintsEveryBrokenRule()
+        {
+            Assert.Equal(new[]
+            {
+                "Adres nie może mieć mniej niż 10 znaków",
+                "'Email' is not a valid email address.",
+                "Numer nie może mieć mniej niż 5 znaków",
+                "The specified condition was not met for 'Data Zlozenia'.",
+            }, Run("001_FluentValidationExample"));
+        }
+
+        [Fact]
+        public void FluentValidationExample002PrintsEveryBrokenRule()
+        {
+            Assert.Equal(new[]
+            {
+                "The length of 'Numer' must be at least 6 characters. You entered 3 characters.",
+                "'Numer' is not in the correct format.",
+                "The length of 'Adres Dostawy' must be at least 3 characters. You entered 0 characters.",
+                "'Email' is not a valid email address.",
+                "Data złożenia nie może być późniejsza niż data wysłania.",
+            }, Run("002_FluentValidationExample"));
+        }
+    }
+}

@@ -47,5 +47,17 @@ namespace Tests
                 "Data złożenia nie może być późniejsza niż data wysłania.",
             }, Run("002_FluentValidationExample"));
         }
+
+        [Fact]
+        public void ValidationInCodePrintsEveryBrokenRule()
+        {
+            Assert.Equal(new[]
+            {
+                "Number musi mieć 6 znaków",
+                "Numer musi mieć 3 litery i 3 cyfry",
+                "Podaj adres dostawy",
+                "Data złożenia nie może być późniejsza niż data wysłania.",
+            }, Run("003_ValidationInCode"));
+        }
     }
 }

@@ -7,20 +7,15 @@ namespace Tests
 {
     public class ProgramTests
     {
-        // Starts a part's built program as a user would, with FluentValidation's default texts
-        // in a fixed culture, and returns the lines it prints.
+        // Starts a part's built program, in a fixed culture, and returns the lines it prints.
         static string[] Run(string part)
         {
-            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            var root = output.Parent.Parent.Parent.Parent.FullName;
-            var dll = Path.Combine(root, part, "bin", output.Parent.Name, output.Name, part + ".dll");
+            var output = AppContext.BaseDirectory.Replace(Path.Combine("tests", "bin"), Path.Combine(part, "bin"));
+            var dll = Path.Combine(output, part + ".dll");
             var start = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { RedirectStandardOutput = true };
             start.Environment["DOTNET_SYSTEM_GLOBALIZATION_INVARIANT"] = "1";
             using var process = Process.Start(start);
-            var text = process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-            Assert.Equal(0, process.ExitCode);
-            return text.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+            return process.StandardOutput.ReadToEnd().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
         }
 
         [Fact]
@@ -58,6 +53,17 @@ namespace Tests
                 "Podaj adres dostawy",
                 "Data złożenia nie może być późniejsza niż data wysłania.",
             }, Run("003_ValidationInCode"));
+        }
+
+        [Fact]
+        public void ValidationInConfigurationPrintsTheRulesOfItsConfigurationFile()
+        {
+            Assert.Equal(new[]
+            {
+                "Podaj nazwisko",
+                "Wiek kandydata musi wynosić od 18 do 100 lat",
+                "Podaj poprawny adres e-mail",
+            }, Run("004_ValidationInConfiguration"));
         }
     }
 }

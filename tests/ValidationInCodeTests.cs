@@ -8,23 +8,18 @@ namespace Tests
 {
     public class ValidationInCodeTests
     {
-        static Zamowienie Valid()
+        static Zamowienie Valid() => new Zamowienie
         {
-            return new Zamowienie
-            {
-                Numer = "ABC123",
-                Odbiorca = "Adam Testowy",
-                AdresDostawy = "ul. Długa 10",
-                DataZlozenia = new DateTime(2026, 1, 1),
-                DataWyslania = new DateTime(2026, 1, 2),
-                DataDostarczenia = new DateTime(2026, 1, 3)
-            };
-        }
+            Numer = "ABC123",
+            Odbiorca = "Adam Testowy",
+            AdresDostawy = "ul. Długa 10",
+            DataZlozenia = new DateTime(2026, 1, 1),
+            DataWyslania = new DateTime(2026, 1, 2),
+            DataDostarczenia = new DateTime(2026, 1, 3)
+        };
 
-        static ValidationResults Validate(Zamowienie zamowienie)
-        {
-            return ValidationFactory.CreateValidator<Zamowienie>().Validate(zamowienie);
-        }
+        static ValidationResults Validate(Zamowienie zamowienie) =>
+            ValidationFactory.CreateValidator<Zamowienie>().Validate(zamowienie);
 
         [Fact]
         public void ValidOrderIsValid()

@@ -7,24 +7,19 @@ namespace Tests
 {
     public class ZamowienieValidatorTests
     {
-        static Zamowienie Valid()
+        static Zamowienie Valid() => new Zamowienie
         {
-            return new Zamowienie
-            {
-                Numer = "ABC123",
-                Odbiorca = "Adam Testowy",
-                AdresDostawy = "ul. Długa 10, Kraków",
-                Email = "adam@example.com",
-                DataZlozenia = new DateTime(2026, 1, 1),
-                DataWyslania = new DateTime(2026, 1, 2),
-                DataDostarczenia = new DateTime(2026, 1, 3)
-            };
-        }
+            Numer = "ABC123",
+            Odbiorca = "Adam Testowy",
+            AdresDostawy = "ul. Długa 10, Kraków",
+            Email = "adam@example.com",
+            DataZlozenia = new DateTime(2026, 1, 1),
+            DataWyslania = new DateTime(2026, 1, 2),
+            DataDostarczenia = new DateTime(2026, 1, 3)
+        };
 
-        static string[] Failed(Zamowienie zamowienie)
-        {
-            return new ZamowienieValidator().Validate(zamowienie).Errors.Select(e => e.PropertyName).ToArray();
-        }
+        static string[] Failed(Zamowienie zamowienie) =>
+            new ZamowienieValidator().Validate(zamowienie).Errors.Select(e => e.PropertyName).ToArray();
 
         [Fact]
         public void ValidOrderHasNoErrors()

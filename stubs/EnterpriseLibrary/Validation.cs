@@ -3,16 +3,23 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
+using Microsoft.Practices.EnterpriseLibrary.Validation.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Validation
 {
     public static class ValidationFactory
     {
-        /// <summary>
-        /// The validator attributes on T's public properties, then, where T has self-validation,
-        /// its public [SelfValidation] methods that take ValidationResults.
-        /// </summary>
+        static IConfigurationSource configurationSource;
+
+        // Validators made after this also check the rules of their type's default ruleset in the
+        // source.
+        public static void SetDefaultConfigurationValidatorFactory(IConfigurationSource configurationSource) =>
+            ValidationFactory.configurationSource = configurationSource;
+
+        // The validator attributes on T's public properties, then, where T has self-validation, its
+        // public [SelfValidation] methods that take ValidationResults.
         public static Validator<T> CreateValidator<T>()
         {
             var validator = new Validator<T>();
@@ -23,13 +30,13 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
                 validator.SelfValidation.AddRange(typeof(T).GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m =>
                     m.IsDefined(typeof(SelfValidationAttribute), true)
                     && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(ValidationResults) })));
+            if (configurationSource?.GetSection("validation") is ValidationSettings settings)
+                validator.Rules.AddRange(settings.GetRules(typeof(T)));
             return validator;
         }
     }
 
-    /// <summary>
-    /// A rule for one value, reporting its message when the value breaks it.
-    /// </summary>
+    // A rule for one value, reporting its message when the value breaks it.
     public abstract class Validator(string messageTemplate)
     {
         protected abstract bool IsValid(object value);
@@ -57,9 +64,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
         }
     }
 
-    /// <summary>
-    /// The results in the order they were added.
-    /// </summary>
+    // The results in the order they were added.
     public class ValidationResults : List<ValidationResult>
     {
         public bool IsValid => Count == 0;

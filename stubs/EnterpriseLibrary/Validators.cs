@@ -5,26 +5,27 @@ using System.Text.RegularExpressions;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
 {
-    /// <summary>
-    /// Fails null and text whose length is outside the bounds, both inclusive.
-    /// </summary>
+    // Fails null and text whose length is outside the bounds, both inclusive.
     public class StringLengthValidator(int lowerBound, int upperBound, string messageTemplate) : Validator(messageTemplate)
     {
         protected override bool IsValid(object value) =>
             value is string text && text.Length >= lowerBound && text.Length <= upperBound;
     }
 
-    /// <summary>
-    /// Fails null and text in which the pattern matches nowhere.
-    /// </summary>
+    // Fails null and text in which the pattern matches nowhere.
     public class RegexValidator(string pattern, string messageTemplate) : Validator(messageTemplate)
     {
         protected override bool IsValid(object value) => value is string text && Regex.IsMatch(text, pattern);
     }
 
-    /// <summary>
-    /// A rule on a property; MessageTemplate is the message its validator reports.
-    /// </summary>
+    // Fails a value below lowerBound or above upperBound.
+    public class RangeValidator(IComparable lowerBound, IComparable upperBound, string messageTemplate) : Validator(messageTemplate)
+    {
+        protected override bool IsValid(object value) =>
+            value is IComparable comparable && comparable.CompareTo(lowerBound) >= 0 && comparable.CompareTo(upperBound) <= 0;
+    }
+
+    // A rule on a property; MessageTemplate is the message its validator reports.
     public abstract class ValidatorAttribute : Attribute
     {
         public string MessageTemplate { get; set; }
@@ -42,14 +43,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
         internal override Validator CreateValidator() => new RegexValidator(pattern, MessageTemplate);
     }
 
-    /// <summary>
-    /// Makes ValidationFactory call the type's [SelfValidation] methods.
-    /// </summary>
-    public class HasSelfValidationAttribute : Attribute
-    {
-    }
+    // Makes ValidationFactory call the type's [SelfValidation] methods.
+    public class HasSelfValidationAttribute : Attribute { }
 
-    public class SelfValidationAttribute : Attribute
-    {
-    }
+    public class SelfValidationAttribute : Attribute { }
 }
